@@ -12,5 +12,16 @@ namespace DEVS_DD.Properties
                 return defaultInstance;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("9000")]
+        public int Port
+        {
+            get
+            {
+                return ((int)(this["Port"]));
+            }
+        }
     }
 }
