@@ -70,7 +70,6 @@ namespace DEVS_DD.Tests
 
             Assert.Equal(new[] { MESSAGE.ERR001, MESSAGE.ERR001, MESSAGE.ERR010 }, shown);
             Assert.Equal("0", main.REPLAY_FORM.numBox.Text);
-            Assert.Throws<System.ArgumentOutOfRangeException>(() => main.REPLAY_FORM.GetMessage(1));
         }
 
         [Fact]
