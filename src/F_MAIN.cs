@@ -69,8 +69,8 @@ namespace DEVS_DD
         }
 
         /// <summary>
-        /// Runs on its own thread: takes the simulator's connection and hands each line, with its
-        /// newline, to the UI thread.
+        /// Runs on its own thread: takes the simulator's connection and hands each line to the UI
+        /// thread. The line keeps its newline, the last character that F_REPLAY's Save drops.
         /// </summary>
         private void Receive()
         {
