@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
@@ -30,7 +29,7 @@ namespace DEVS_DD.Tests
         protected UiTest()
         {
             // F_MODEL_INFO keeps its models in a static list, filled once a process.
-            ((IList)typeof(F_MODEL_INFO).GetField("INFO_NODE", Any).GetValue(null)).Clear();
+            Models().Clear();
             main = new F_MAIN();
         }
 
@@ -54,10 +53,15 @@ namespace DEVS_DD.Tests
             return Field<List<NodeTextBox>>(main.GB_FORM, "GB_NODE")[index];
         }
 
+        private static List<Atomic_INFO> Models()
+        {
+            return (List<Atomic_INFO>)typeof(F_MODEL_INFO).GetField("INFO_NODE", Any).GetValue(null);
+        }
+
         /// <summary>The Model window's tab content of node index.</summary>
         protected static Atomic_INFO Tab(int index)
         {
-            return ((List<Atomic_INFO>)typeof(F_MODEL_INFO).GetField("INFO_NODE", Any).GetValue(null))[index];
+            return Models()[index];
         }
 
         protected static string Label(Atomic_INFO tab, string name)
