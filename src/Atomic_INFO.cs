@@ -16,8 +16,7 @@ namespace DEVS_DD {
 		public  int depth;
 		
 		private void panel_MouseWheel(object sender, MouseEventArgs e) {
-			// The group boxes frame e.ClipRectangle, so a partial repaint after scrolling would
-			// frame only the exposed strip; Refresh repaints them whole.
+			// Repaints the whole panel at once after the wheel scrolls it.
 			panel.Refresh();
 		}
 
@@ -121,6 +120,7 @@ namespace DEVS_DD {
 				}
 
 			}
+			f.Dispose();
 		}
 		// ---------------------------------------------------------------------------------------------------------//
 	
@@ -212,7 +212,7 @@ namespace DEVS_DD {
 		protected override void OnPaint(PaintEventArgs e) {
 			int borderWidth = 2;
 			Size size = TextRenderer.MeasureText(this.Text,Font);
-			Rectangle clipRecY = e.ClipRectangle;
+			Rectangle clipRecY = this.ClientRectangle;
 			// Moving the frame down half the caption height makes the top line pass through the
 			// caption's middle.
 			clipRecY.Y += size.Height/2;
@@ -221,14 +221,14 @@ namespace DEVS_DD {
                                                 borderColor, borderWidth, ButtonBorderStyle.Solid, 
                                                 borderColor, borderWidth, ButtonBorderStyle.Solid, 
                                                 borderColor, borderWidth, ButtonBorderStyle.Solid);
-			Rectangle clipRec = e.ClipRectangle;
+			Rectangle clipRec = this.ClientRectangle;
 			clipRec.X += 6;
 			clipRec.Width = size.Width;
 			clipRec.Height = size.Height;
 			// Filling with BackColor erases the border under the caption, 6 px in from the left,
 			// before the text is drawn.
-			e.Graphics.FillRectangle(new SolidBrush(this.BackColor),clipRec);
-			e.Graphics.DrawString(this.Text,this.Font, new SolidBrush(this.ForeColor), clipRec);
+			using ( SolidBrush back = new SolidBrush(this.BackColor) ) e.Graphics.FillRectangle(back,clipRec);
+			using ( SolidBrush fore = new SolidBrush(this.ForeColor) ) e.Graphics.DrawString(this.Text,this.Font, fore, clipRec);
 		}
 
 	}
@@ -260,19 +260,19 @@ namespace DEVS_DD {
 		protected override void OnPaint(PaintEventArgs e) {
 			int borderWidth = 3;
 			Size size = TextRenderer.MeasureText(this.Text,Font);
-			Rectangle clipRecY = e.ClipRectangle;
+			Rectangle clipRecY = this.ClientRectangle;
 			clipRecY.Y += size.Height / 2;
 			clipRecY.Height -= size.Height / 2;
 			ControlPaint.DrawBorder(e.Graphics,clipRecY, borderColor, borderWidth, ButtonBorderStyle.Solid,
 												borderColor, borderWidth, ButtonBorderStyle.Solid,
 												borderColor, borderWidth, ButtonBorderStyle.Solid,
 												borderColor, borderWidth, ButtonBorderStyle.Solid);
-			Rectangle clipRec = e.ClipRectangle;
+			Rectangle clipRec = this.ClientRectangle;
 			clipRec.X += 6;
 			clipRec.Width = size.Width;
 			clipRec.Height = size.Height;
-			e.Graphics.FillRectangle(new SolidBrush(this.BackColor),clipRec);
-			e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor),clipRec);
+			using ( SolidBrush back = new SolidBrush(this.BackColor) ) e.Graphics.FillRectangle(back,clipRec);
+			using ( SolidBrush fore = new SolidBrush(this.ForeColor) ) e.Graphics.DrawString(this.Text, this.Font, fore,clipRec);
 		}
 
 	}

@@ -231,6 +231,7 @@ namespace DEVS_DD
                     if (parent != -1) line.drawline_(Pens.Black, e.Graphics, NODE[parent], node);
                 }
             }
+            center.Dispose();
         }
 
         private void F_MAIN_MouseWheel(object sender, MouseEventArgs e)

@@ -439,7 +439,11 @@ namespace DEVS_DD
             rec.Y += 3;
             rec.Width -= 3;
             rec.Height -= 3;
-            e.Graphics.DrawString(tabControl1.TabPages[e.Index].Text, new Font("Cambria", (float)10.5, FontStyle.Bold), new SolidBrush(System.Drawing.Color.Black), rec, new StringFormat());
+            using (Font font = new Font("Cambria", (float)10.5, FontStyle.Bold))
+            using (SolidBrush text = new SolidBrush(System.Drawing.Color.Black))
+            using (StringFormat format = new StringFormat())
+                e.Graphics.DrawString(tabControl1.TabPages[e.Index].Text, font, text, rec, format);
+            br.Dispose();
         }
 
         private void F_MODEL_INFO_FormClosing(object sender, FormClosingEventArgs e)

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Windows.Forms;
 using DEVS_DD;
 using Xunit;
@@ -53,6 +54,30 @@ namespace DEVS_DD.Tests
 
             AssertShown();
             Assert.Equal(new[] { MESSAGE.ModelRunCompleted }, shown);
+        }
+
+        [Fact]
+        public void A_box_repainted_in_part_keeps_its_frame_on_its_bounds()
+        {
+            foreach (string message in new[] { Structure, Variables, Model }) main.message_receive(message);
+
+            foreach (Control box in new[] { Field<Control>(Tab(4), "GB_SIGMA"), Field<Control>(Tab(4), "GB_OUTPORT") })
+            {
+                Rectangle strip = new Rectangle(0, box.Height / 2, box.Width, 20);
+                using (Bitmap bitmap = new Bitmap(box.Width, box.Height))
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    graphics.SetClip(strip);
+                    typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new PaintEventArgs(graphics, strip) });
+                    // The left side of the frame crosses the strip, and no other part of it does.
+                    Color frame = bitmap.GetPixel(0, strip.Y + 15);
+                    Assert.NotEqual(0, frame.A);
+                    for (int y = strip.Top; y < strip.Bottom; y++)
+                    {
+                        for (int x = 10; x < box.Width - 10; x++) Assert.NotEqual(frame, bitmap.GetPixel(x, y));
+                    }
+                }
+            }
         }
 
         [Fact]
