@@ -243,10 +243,9 @@ namespace DEVS_DD
             }
 
 
-            // TabPages position 0 holds AI_Tabpage[1], so the position is i - 1. This holds only
-            // while every tab is attached in its original order. When no tab matched, i is 0 and
-            // this is -1.
-            prev = i-1;
+            // The tab's position among the attached tabs; -1 when no tab matched, since
+            // AI_Tabpage[0] is never attached, or when the tab is detached.
+            prev = tabControl1.TabPages.IndexOf(AI_Tabpage[i]);
             tabControl1.SelectedIndex = prev;
 
             

@@ -62,6 +62,9 @@ namespace DEVS_DD.Tests
 
             Mouse("OnMouseDoubleClick", MouseButtons.Left, 180, 195);
             Assert.Equal(new List<string> { "GENR", "TRANSD" }, TabNames());
+            main.message_receive("mname=TRANSD,sigma=1,");
+            Assert.Equal("TRANSD", main.MODEL_FORM.tabControl1.SelectedTab.Text);
+            Assert.Equal(1, main.MODEL_FORM.prev);
             Mouse("OnMouseDoubleClick", MouseButtons.Left, 600, 300);
             Assert.Equal(Models, TabNames());
 
