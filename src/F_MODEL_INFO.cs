@@ -15,8 +15,8 @@ namespace DEVS_DD
     public class F_MODEL_INFO : Form
     {
         /// <summary>
-        /// Static, so the list is shared by every instance and by select_state_var. Entries are
-        /// only ever added here, never removed.
+        /// Static, so the list is shared by every instance and by select_state_var. A new
+        /// structure replaces the entries and the tabs of the one before.
         /// </summary>
         private static List<Atomic_INFO> INFO_NODE = new List<Atomic_INFO>();
         private List<TabPage> AI_Tabpage = new List<TabPage>();
@@ -61,6 +61,10 @@ namespace DEVS_DD
         public void INFO_ParseMesage(string input_message)
         {
             string[] token = input_message.Split('|');
+            All_Remove();
+            INFO_NODE.Clear();
+            AI_Tabpage.Clear();
+            AI_NT_Count = 1;
             
             for(int i =1; i<token.Length-1;i++)
             {

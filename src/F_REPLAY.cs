@@ -134,7 +134,7 @@ namespace DEVS_DD
         private void keyboard_event_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
             // pressed blocks a second key from being handled while Delay is pumping messages
-            // through DoEvents. Every handled key clears it, and other keys never set it.
+            // through DoEvents. Every key clears it once handled.
             if (!pressed)
             {
                 pressed = true;
@@ -164,6 +164,9 @@ namespace DEVS_DD
                         break;
                     case Keys.Home:
                         frontmsg_button_Click(sender, e);
+                        pressed = false;
+                        break;
+                    default:
                         pressed = false;
                         break;
                 }
@@ -267,12 +270,12 @@ namespace DEVS_DD
             if (e.KeyCode == Keys.Return)
             {
                 int value = 0;
-                value = Convert.ToInt32(numBox.Text); // 사용자가 적어놓은 Position Index
+                int.TryParse(numBox.Text, out value); // 사용자가 적어놓은 Position Index
                 if (value > fbuffer.Count) value = fbuffer.Count; // ~ Index 까지
 
                 // GetMessage reads fbuffer[value - 1], so the number typed here is 1-based. A
-                // value of 0, or any value when nothing is recorded, gives index -1 and throws. An
-                // empty box also throws in Convert.ToInt32.
+                // value of 0, an empty box, or nothing recorded jumps nowhere.
+                if (value < 1) return;
                 SendToMAIN = GetMessage(value); // 해당 Index의 message
                 trigger.PerformClick();
 
@@ -392,10 +395,6 @@ namespace DEVS_DD
         {
             Stream myStream;
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            // current and load_flag change before the dialog opens, so they also change when the
-            // user cancels.
-            current = 0;
-            load_flag = true;
             openFileDialog1.InitialDirectory = "c:\\";
             openFileDialog1.Filter = "txt files (*.txt)|*.txt|All files(*.*)|*.*";
             openFileDialog1.FilterIndex = 2;
@@ -405,6 +404,13 @@ namespace DEVS_DD
             {
                 if ((myStream = openFileDialog1.OpenFile()) != null)
                 {
+                    // The loaded run takes the place of what was recorded before.
+                    current = 0;
+                    load_flag = true;
+                    fbuffer.Clear();
+                    bbuffer.RemoveRange(1, bbuffer.Count - 1);
+                    pstate.Clear();
+                    mstate.Clear();
                     F_MAIN.messageQ.Clear();
                     StreamReader sr = new StreamReader(myStream);
 
@@ -419,9 +425,8 @@ namespace DEVS_DD
                     sr.Close();
                     myStream.Close();
                 }
+                else MessageBox.Show("Wrong file");
             }
-
-            else MessageBox.Show("Wrong file");
             keyboard_event.Focus();
         }
         #endregion

@@ -100,6 +100,9 @@ namespace DEVS_DD
         {
             this.Visible = true;
 
+            // A new structure replaces the boxes of the one before.
+            panel1.Controls.Clear();
+            GB_NODE.Clear();
             GroupBox_ParseMesage(input_message);
             string[] GroupBox = input_message.Split('|');
             int x_location_init = 10;

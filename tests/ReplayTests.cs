@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
 using DEVS_DD;
 using Xunit;
 
@@ -30,6 +32,20 @@ namespace DEVS_DD.Tests
             Assert.StartsWith("state s = (7 passive)", Box(4).TB_MESSAGE.Text);
             Assert.Equal("7", Label(Tab(4), "LB_SIGMA"));
             Assert.Equal("4", replay.numBox.Text);
+
+            // A key that steps nowhere leaves the arrow keys working.
+            TextBox keys = Field<TextBox>(replay, "keyboard_event");
+            Key(keys, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.A));
+            Key(keys, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Left));
+            Assert.Equal("3", replay.numBox.Text);
+
+            // A jump to 0 or to nothing goes nowhere.
+            foreach (string jump in new[] { "0", "" })
+            {
+                replay.numBox.Text = jump;
+                Key(replay.numBox, "OnKeyDown", new KeyEventArgs(Keys.Return));
+            }
+            Assert.Equal("10", Label(Tab(4), "LB_SIGMA"));
         }
 
         [Fact]
@@ -52,6 +68,37 @@ namespace DEVS_DD.Tests
 
             main.REPLAY_FORM.previousmsg_button.PerformClick();
             Assert.Equal("", Label(Tab(4), "LB_SIGMA"));
+        }
+
+        [Fact]
+        public void Loading_a_file_replaces_the_run_and_cancelling_keeps_it()
+        {
+            foreach (string message in new[] { Structure, Variables, Processor1, Model1 }) main.message_receive(message);
+            F_REPLAY replay = main.REPLAY_FORM;
+
+            Load(null);
+            replay.previousmsg_button.PerformClick();
+            Assert.Equal("1", replay.numBox.Text);
+
+            // A smaller tree than the run's.
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "[Model Structure]", "0=0|CM,R:EF_A,EF_A,1,|CM,EF_A,EF,2,|AM,EF,GENR,3,|", "0=1|GENR:sigma GENR:int_arr_time ",
+                                             "[Simulation Message]", "1=" + Model2.TrimEnd(',') });
+            try
+            {
+                Load(file);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+
+            Assert.Equal(new List<string> { "EF_A", "EF", "GENR" }, TabNames());
+            Assert.Equal(4, ((Control)Box(0)).Parent.Controls.Count);
+            Assert.Equal("7", Label(Tab(3), "LB_SIGMA"));
+            Assert.Equal("1", replay.numBox.Text);
+            replay.previousmsg_button.PerformClick();
+            Assert.Equal("", Label(Tab(3), "LB_SIGMA"));
         }
     }
 }

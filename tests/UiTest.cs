@@ -28,7 +28,7 @@ namespace DEVS_DD.Tests
 
         protected UiTest()
         {
-            // F_MODEL_INFO keeps its models in a static list, filled once a process.
+            // F_MODEL_INFO keeps its models in a static list, which outlives a test's windows.
             Models().Clear();
             main = new F_MAIN();
         }
@@ -78,6 +78,35 @@ namespace DEVS_DD.Tests
         protected void Mouse(string name, MouseButtons button, int x, int y, int delta = 0)
         {
             typeof(Control).GetMethod(name, Any).Invoke(main, new object[] { new MouseEventArgs(button, 1, x, y, delta) });
+        }
+
+        /// <summary>Raises one of control's own key events, as a key press would.</summary>
+        protected static void Key(Control control, string name, EventArgs args)
+        {
+            typeof(Control).GetMethod(name, Any).Invoke(control, new object[] { args });
+        }
+
+        /// <summary>Clicks the replayer's Load and opens path in its file dialog, or cancels the dialog when path is null.</summary>
+        protected void Load(string path)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "Open");
+                if (dialog == null) return;
+                timer.Stop();
+                FileDialog owner = Field<FileDialog>(dialog, "owner");
+                if (path == null) dialog.Close();
+                else
+                {
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(owner)).Text = path;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(owner)).PerformClick();
+                }
+            };
+            timer.Start();
+            CloseMessageBoxes(new List<string>(), () => Field<Button>(main.REPLAY_FORM, "R_load_button").PerformClick());
+            timer.Dispose();
         }
 
         protected static void Pump(Func<bool> done)
