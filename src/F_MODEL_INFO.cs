@@ -451,7 +451,9 @@ namespace DEVS_DD
 
         private void F_MODEL_INFO_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing only hides the form, so it and its tabs remain available to be shown again.
+            // Closing by the user only hides the form, so it and its tabs remain available to be
+            // shown again; the application's exit or a shutdown closes it.
+            if (e.CloseReason != CloseReason.UserClosing) return;
             this.Hide();
             e.Cancel = true;
         }

@@ -27,6 +27,7 @@ namespace DEVS_DD
         protected override void OnFormClosing(System.Windows.Forms.FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
+            if (e.CloseReason != System.Windows.Forms.CloseReason.UserClosing) return;
             e.Cancel = true;
             this.Visible = false;
         }

@@ -70,7 +70,9 @@ namespace DEVS_DD
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
-            // Closing only hides the form, so the ticks stay for the next time it is shown.
+            // Closing by the user only hides the form, so the ticks stay for the next time it is
+            // shown.
+            if (e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
             this.Visible = false;
         }

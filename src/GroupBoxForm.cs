@@ -298,8 +298,9 @@ namespace DEVS_DD
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
-            // The close is cancelled and the form is only hidden, so the same instance is reused.
-            // Node_location makes it visible again.
+            // The user's close is cancelled and the form is only hidden, so the same instance is
+            // reused. Node_location makes it visible again.
+            if (e.CloseReason != CloseReason.UserClosing) return;
             e.Cancel = true;
             this.Visible = false;
         }
