@@ -318,10 +318,11 @@ namespace DEVS_DD
                 }
             }
 
-            // The path is cut at the first "bin" in the startup path, and IndexOf returns -1 when
-            // there is none, which makes Substring throw. An empty or missing ini entry gives
+            // The path is cut at the first "bin" in the startup path; with no "bin" in it, the
+            // projects folder sits in the startup folder. An empty or missing ini entry gives
             // "projects\\\\".
-            path = path.Substring(0, path.IndexOf(rep)) + "projects\\" + projectName + "\\"; // projects폴더/프로젝트명/ 까지 만들기
+            int cut = path.IndexOf(rep);
+            path = (cut < 0 ? path + "\\" : path.Substring(0, cut)) + "projects\\" + projectName + "\\"; // projects폴더/프로젝트명/ 까지 만들기
 
             string fullDir = path + "\\DiagramDisplaySimulationSave"; //DiagramDiasplaySimulationSave경로 폴더 만들기
             DirectoryInfo di = new DirectoryInfo(fullDir);

@@ -158,9 +158,8 @@ namespace DEVS_DD
                 TB_MESSAGE.Text +=  clock;
                 TB_MESSAGE.Text += " ";
                 TB_MESSAGE.Text += total_ta;
-                // No newline follows the closing parenthesis, so the next appended text continues
-                // on this line.
                 TB_MESSAGE.Text += ")";
+                TB_MESSAGE.Text += System.Environment.NewLine;
 
                 
 
@@ -192,6 +191,7 @@ namespace DEVS_DD
                 TB_MESSAGE.Text += " ";
                 TB_MESSAGE.Text += processing_time;
                 TB_MESSAGE.Text += ")";
+                TB_MESSAGE.Text += System.Environment.NewLine;
             }
             
 
