@@ -217,11 +217,11 @@ namespace DEVS_DD
 
         private void F_MAIN_Paint(object sender, PaintEventArgs e)
         {
-            StringFormat center = new StringFormat();
-            center.Alignment = StringAlignment.Center;
-            center.LineAlignment = StringAlignment.Center;
+            using (StringFormat center = new StringFormat())
             using (Font font = new Font("Cambria", 9F * zoom))
             {
+                center.Alignment = StringAlignment.Center;
+                center.LineAlignment = StringAlignment.Center;
                 foreach (NODES node in NODE)
                 {
                     Rectangle box = new Rectangle(node.x_location, node.y_location, line.Node_x_size, line.Node_y_size);
@@ -231,7 +231,6 @@ namespace DEVS_DD
                     if (parent != -1) line.drawline_(Pens.Black, e.Graphics, NODE[parent], node);
                 }
             }
-            center.Dispose();
         }
 
         private void F_MAIN_MouseWheel(object sender, MouseEventArgs e)
