@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Windows.Forms;
 using DEVS_DD;
 using Xunit;
@@ -68,7 +67,7 @@ namespace DEVS_DD.Tests
                 using (Graphics graphics = Graphics.FromImage(bitmap))
                 {
                     graphics.SetClip(strip);
-                    typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new PaintEventArgs(graphics, strip) });
+                    Raise(box, "OnPaint", new PaintEventArgs(graphics, strip));
                     // The left side of the frame crosses the strip, and no other part of it does.
                     Color frame = bitmap.GetPixel(0, strip.Y + 15);
                     Assert.NotEqual(0, frame.A);

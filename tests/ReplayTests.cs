@@ -35,15 +35,15 @@ namespace DEVS_DD.Tests
 
             // A key that steps nowhere leaves the arrow keys working.
             TextBox keys = Field<TextBox>(replay, "keyboard_event");
-            Key(keys, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.A));
-            Key(keys, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Left));
+            Raise(keys, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.A));
+            Raise(keys, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Left));
             Assert.Equal("3", replay.numBox.Text);
 
             // A jump to 0 or to nothing goes nowhere.
             foreach (string jump in new[] { "0", "" })
             {
                 replay.numBox.Text = jump;
-                Key(replay.numBox, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                Raise(replay.numBox, "OnKeyDown", new KeyEventArgs(Keys.Return));
             }
             Assert.Equal("10", Label(Tab(4), "LB_SIGMA"));
         }

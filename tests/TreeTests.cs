@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -28,7 +27,7 @@ namespace DEVS_DD.Tests
             using (Graphics graphics = Graphics.FromImage(bitmap))
             {
                 graphics.Clear(Color.White);
-                typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { new PaintEventArgs(graphics, new Rectangle(0, 0, 300, 300)) });
+                Raise(main, "OnPaint", new PaintEventArgs(graphics, new Rectangle(0, 0, 300, 300)));
                 // EF_A's bottom centre (80,140) down to y 160, EF's top centre (180,180) up to y 160, joined there.
                 foreach (Point line in new[] { new Point(80, 150), new Point(130, 160), new Point(180, 170) })
                 {

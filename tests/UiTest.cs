@@ -77,11 +77,11 @@ namespace DEVS_DD.Tests
         /// <summary>Raises one of the window's own mouse events, as the user's mouse would.</summary>
         protected void Mouse(string name, MouseButtons button, int x, int y, int delta = 0)
         {
-            typeof(Control).GetMethod(name, Any).Invoke(main, new object[] { new MouseEventArgs(button, 1, x, y, delta) });
+            Raise(main, name, new MouseEventArgs(button, 1, x, y, delta));
         }
 
-        /// <summary>Raises one of control's own key events, as a key press would.</summary>
-        protected static void Key(Control control, string name, EventArgs args)
+        /// <summary>Raises one of control's own events, such as a key press or a paint.</summary>
+        protected static void Raise(Control control, string name, EventArgs args)
         {
             typeof(Control).GetMethod(name, Any).Invoke(control, new object[] { args });
         }
