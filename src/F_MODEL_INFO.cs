@@ -136,10 +136,10 @@ namespace DEVS_DD
                     }
                     if (INFO_NODE[i].name == pair[0])
                     {
-                        for (int j = 0; j < INFO_NODE[(int)i].GB_VAR.Length; j++)
+                        for (int j = 0; j < INFO_NODE[i].GB_VAR.Length; j++)
                         {
-                            INFO_NODE[(int)i].GB_VAR[j].show = false;
-                            INFO_NODE[(int)i].GB_VAR[j].Visible = false;
+                            INFO_NODE[i].GB_VAR[j].show = false;
+                            INFO_NODE[i].GB_VAR[j].Visible = false;
                         }
 
                         INFO_NODE[i].GB_PHASE_SELECT(false);
@@ -442,7 +442,7 @@ namespace DEVS_DD
             rec.Y += 3;
             rec.Width -= 3;
             rec.Height -= 3;
-            using (Font font = new Font("Cambria", (float)10.5, FontStyle.Bold))
+            using (Font font = new Font("Cambria", 10.5F, FontStyle.Bold))
             using (SolidBrush text = new SolidBrush(System.Drawing.Color.Black))
             using (StringFormat format = new StringFormat())
                 e.Graphics.DrawString(tabControl1.TabPages[e.Index].Text, font, text, rec, format);
