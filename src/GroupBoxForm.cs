@@ -29,17 +29,17 @@ namespace DEVS_DD
         {
             // Segment 0 and the last segment are skipped. GB_NODE[i] holds segment i, so index 0
             // stays free for the root box that Node_location fills in.
-            string[] GroupBox = input_message.Split('|');
+            string[] token = input_message.Split('|');
             // This is the parsed node count plus one. Later loops stop below it, so the last node
             // read sits at message_length - 1.
-            message_length = GroupBox.Length - 1;
-            for (int i = 1; i < GroupBox.Length - 1; i++)
+            message_length = token.Length - 1;
+            for (int i = 1; i < token.Length - 1; i++)
             {
                 GB_NODE.Add(new NodeTextBox());
-                string[] GB_element_1 = GroupBox[i].Split(',');
+                string[] child_token = token[i].Split(',');
                 // The last comma field is never read, so a segment needs at least five fields for
                 // Depth to be set.
-                for (int j = 0; j < GB_element_1.Length - 1; j++)
+                for (int j = 0; j < child_token.Length - 1; j++)
                 {
                     // Extra boxes are added for each field, which keeps the list longer than i and
                     // makes GB_NODE[i] always exist here.
@@ -48,21 +48,21 @@ namespace DEVS_DD
 
                     if (j == 0)
                     {
-                        GB_NODE[i].Type = GB_element_1[j];
+                        GB_NODE[i].Type = child_token[j];
 
                     }
                     else if (j == 1)
                     {
-                        GB_NODE[i].Parent = GB_element_1[j];
+                        GB_NODE[i].Parent = child_token[j];
                     }
                     else if (j == 2)
                     {
-                        GB_NODE[i].Name = GB_element_1[j];
+                        GB_NODE[i].Name = child_token[j];
                         GB_NODE[i].set_name(GB_NODE[i].Name);
                     }
                     else if (j == 3)
                     {
-                        GB_NODE[i].Depth = int.Parse(GB_element_1[j]);
+                        GB_NODE[i].Depth = int.Parse(child_token[j]);
                     }
 
 
@@ -104,12 +104,10 @@ namespace DEVS_DD
             panel1.Controls.Clear();
             GB_NODE.Clear();
             GroupBox_ParseMesage(input_message);
-            string[] GroupBox = input_message.Split('|');
             int x_location_init = 10;
             int y_location_init = 10;
 
             // Root 노드와 자식 노드 1번 위치 계산
-            GB_NODE[1].Name =  GB_NODE[1].Name;
             GB_NODE[1].Text = GB_NODE[1].Name;
             GB_NODE[1].x_location = x_location_init + GB_DESTANCE_BETWEEN_PARENT_CHILD_X;
             GB_NODE[1].y_location = y_location_init + GB_DESTANCE_BETWEEN_PARENT_CHILD_Y;
@@ -135,7 +133,6 @@ namespace DEVS_DD
                     int numberOfNextBrother = sameBrother(k, input_message);
                     for (int d = 1; d <= numberOfNextBrother; d++)
                     {
-                        GB_NODE[k].Name = GB_NODE[k].Name;
                         GB_NODE[k].Text = GB_NODE[k].Name;
                         GB_NODE[k].x_location = x_location_init;
                         GB_NODE[k].y_location = y_location_init;
@@ -157,8 +154,7 @@ namespace DEVS_DD
         /// </summary>
         public int findLastdepth(string input_message)
         {
-            int j = GB_NODE[message_length - 1].Depth;
-            return j;
+            return GB_NODE[message_length - 1].Depth;
         }
         #endregion
         public void GB_Modify_node(string input_message)
