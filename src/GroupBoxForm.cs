@@ -164,7 +164,7 @@ namespace DEVS_DD
             // 50 puts its parent at 30.
             for (int i = message_length - 1; i >= 2; i--)
             {
-                GB_NODE[findParentsNum(i, input_message)].y_location = GB_NODE[i].y_location - 20;
+                GB_NODE[findParentsNum(i, input_message)].y_location = GB_NODE[i].y_location - GB_DESTANCE_BETWEEN_PARENT_CHILD_Y;
             }
         }
         public void Print_Tree(string input_message)
