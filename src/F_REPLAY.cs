@@ -351,23 +351,20 @@ namespace DEVS_DD
 
                     for (int i = 0; i < F_MAIN.model_strucutre.Count(); i++)
                     {
-                        string msg = "";
-                        msg += F_MAIN.model_strucutre[i];
-                        sw.Write(msg);
+                        sw.Write(F_MAIN.model_strucutre[i]);
                         sw.Write("|");
                     }
 
                     sw.Write("\r\n0=1|"); // 상태변수
                     for (int i = 0; i < F_STATE.state_var.Count(); i++)
                     {
-                        string variableName = "";
-                        variableName = F_STATE.state_var[i][0];
+                        string modelName = F_STATE.state_var[i][0];
 
-                        List<string> tmp = F_STATE.FindStatusList(variableName);
-                        for (int j = 1; j < tmp.Count(); j++)
+                        List<string> statusList = F_STATE.FindStatusList(modelName);
+                        for (int j = 1; j < statusList.Count(); j++)
                         {
-                            sw.Write(variableName + ":");
-                            sw.Write(tmp[j]);
+                            sw.Write(modelName + ":");
+                            sw.Write(statusList[j]);
                         }
                     }
 
@@ -375,14 +372,14 @@ namespace DEVS_DD
 
                     for (int i = 0; i < fbuffer.Count(); i++) // 저장되어 있는 Message Bufferfile을 하나씩 읽어 들어감.
                     {
-                        string msgWithDate = ""; // 시뮬레이션 정보를 담음
-                        msgWithDate += (i + 1);
-                        msgWithDate += "=";
-                        msgWithDate += fbuffer[i];
+                        string msgWithNumber = ""; // 시뮬레이션 정보를 담음
+                        msgWithNumber += (i + 1);
+                        msgWithNumber += "=";
+                        msgWithNumber += fbuffer[i];
                         // Drops the message's last character, so each stored message must end in a
                         // character that the load side adds back or does not need.
-                        msgWithDate = msgWithDate.Remove(msgWithDate.Length - 1);
-                        sw.WriteLine(msgWithDate);
+                        msgWithNumber = msgWithNumber.Remove(msgWithNumber.Length - 1);
+                        sw.WriteLine(msgWithNumber);
                     }
                     sw.Close();
                     #endregion
