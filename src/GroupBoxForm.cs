@@ -233,10 +233,10 @@ namespace DEVS_DD
                         {
                             // Every box is reset to the default colour first, so only the matched
                             // node stays highlighted.
-                            GB_NODE[g].CoordinateGroup.BackColor = new System.Drawing.Color();
+                            GB_NODE[g].GB_CRD.BackColor = new System.Drawing.Color();
                         }
                     }
-                    GB_NODE[i].CoordinateGroup.BackColor = System.Drawing.Color.LightGreen;
+                    GB_NODE[i].GB_CRD.BackColor = System.Drawing.Color.LightGreen;
                     GB_NODE[i].BringToFront();
                     GB_NODE[i].Initialize();
                     GB_NODE[i].set_textbox_clear("clear");

@@ -42,7 +42,7 @@ namespace DEVS_DD
         public int x_location = 0;
         public int y_location = 0;
 
-        public System.Windows.Forms.GroupBox CoordinateGroup;
+        public System.Windows.Forms.GroupBox GB_CRD;
         public System.Windows.Forms.TextBox TB_MESSAGE;
         private System.ComponentModel.IContainer components = null;
 
@@ -88,7 +88,7 @@ namespace DEVS_DD
 
         public void set_name(string name)
         {
-            this.CoordinateGroup.Text = name;
+            this.GB_CRD.Text = name;
         }
 
 
@@ -400,27 +400,27 @@ namespace DEVS_DD
         /// </summary>
         private void InitializeComponent()
         {
-            this.CoordinateGroup = new System.Windows.Forms.GroupBox();
+            this.GB_CRD = new System.Windows.Forms.GroupBox();
             this.TB_MESSAGE = new System.Windows.Forms.TextBox();
-            this.CoordinateGroup.SuspendLayout();
+            this.GB_CRD.SuspendLayout();
             this.SuspendLayout();
             // 
-            // CoordinateGroup
+            // GB_CRD
             // 
-            this.CoordinateGroup.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.CoordinateGroup.BackColor = System.Drawing.SystemColors.Control;
-            this.CoordinateGroup.Controls.Add(this.TB_MESSAGE);
-            this.CoordinateGroup.Font = new System.Drawing.Font("Cambria", 15F, System.Drawing.FontStyle.Bold);
-            this.CoordinateGroup.ForeColor = System.Drawing.Color.Black;
-            this.CoordinateGroup.Location = new System.Drawing.Point(5, 3);
-            this.CoordinateGroup.Margin = new System.Windows.Forms.Padding(0);
-            this.CoordinateGroup.Name = "CoordinateGroup";
-            this.CoordinateGroup.Padding = new System.Windows.Forms.Padding(0);
-            this.CoordinateGroup.Size = new System.Drawing.Size(250, 150);
-            this.CoordinateGroup.TabIndex = 0;
-            this.CoordinateGroup.TabStop = false;
-            this.CoordinateGroup.Text = "groupBox1";
-            this.CoordinateGroup.Enter += new System.EventHandler(this.GB_CRD_Enter);
+            this.GB_CRD.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.GB_CRD.BackColor = System.Drawing.SystemColors.Control;
+            this.GB_CRD.Controls.Add(this.TB_MESSAGE);
+            this.GB_CRD.Font = new System.Drawing.Font("Cambria", 15F, System.Drawing.FontStyle.Bold);
+            this.GB_CRD.ForeColor = System.Drawing.Color.Black;
+            this.GB_CRD.Location = new System.Drawing.Point(5, 3);
+            this.GB_CRD.Margin = new System.Windows.Forms.Padding(0);
+            this.GB_CRD.Name = "GB_CRD";
+            this.GB_CRD.Padding = new System.Windows.Forms.Padding(0);
+            this.GB_CRD.Size = new System.Drawing.Size(250, 150);
+            this.GB_CRD.TabIndex = 0;
+            this.GB_CRD.TabStop = false;
+            this.GB_CRD.Text = "groupBox1";
+            this.GB_CRD.Enter += new System.EventHandler(this.GB_CRD_Enter);
             // 
             // TB_MESSAGE
             // 
@@ -440,11 +440,11 @@ namespace DEVS_DD
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.Controls.Add(this.CoordinateGroup);
+            this.Controls.Add(this.GB_CRD);
             this.Name = "NodeTextBox";
             this.Size = new System.Drawing.Size(263, 158);
-            this.CoordinateGroup.ResumeLayout(false);
-            this.CoordinateGroup.PerformLayout();
+            this.GB_CRD.ResumeLayout(false);
+            this.GB_CRD.PerformLayout();
             this.ResumeLayout(false);
         }
     }

@@ -20,7 +20,7 @@ namespace DEVS_DD.Tests
             Assert.Equal(new Point(270, 75), Box(3).Location);
             Assert.Equal(new Point(400, 95), Box(4).Location);
             Assert.StartsWith("state s = (10 active)", Box(4).TB_MESSAGE.Text);
-            Assert.Equal(Color.LightGreen, Box(4).CoordinateGroup.BackColor);
+            Assert.Equal(Color.LightGreen, Box(4).GB_CRD.BackColor);
 
             Assert.Equal("GENR", main.MODEL_FORM.tabControl1.SelectedTab.Text);
             Assert.Equal("job_1", Label(Tab(4), "LB_OUTPORT"));
