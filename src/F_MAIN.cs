@@ -12,7 +12,7 @@ namespace DEVS_DD
 {
     /// <summary>
     /// The main window. It takes the simulator's messages, one a line, hands each to the other
-    /// windows as shared/DESIGN.md says, and draws the model tree.
+    /// windows, and draws the model tree.
     /// </summary>
     public class F_MAIN : Form
     {

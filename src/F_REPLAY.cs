@@ -114,13 +114,13 @@ namespace DEVS_DD
                 // With no earlier message for this slot, the undo entry is the first
                 // comma-separated field plus a comma; for "p3,a,b" that is "p3,". Otherwise the
                 // undo entry is the slot's previous message, so stepping back restores it.
-                if (pstate[index] == "") bbuffer.Add(message.Split(',')[0] + ","); // @ Replayer bug fix - 10.06 
+                if (pstate[index] == "") bbuffer.Add(message.Split(',')[0] + ",");
                 else bbuffer.Add(pstate[index]);
                 pstate[index] = message;
             }
             else if (message[0] == 'm')
             {
-                if (mstate[index] == "") bbuffer.Add(message.Split(',')[0] + ","); // @ Replayer bug fix - 10.06 
+                if (mstate[index] == "") bbuffer.Add(message.Split(',')[0] + ",");
                 else bbuffer.Add(mstate[index]);
                 mstate[index] = message;
             }
