@@ -66,13 +66,13 @@ namespace DEVS_DD {
 			// If no entry holds this name, the default pair gives key 0, so box 0 is switched;
 			// with duplicate names the first match wins. GB_VAR must already be built by
 			// setStateVariables.
-			int g = var.FirstOrDefault(x => x.Value == name).Key;
+			int index = var.FirstOrDefault(x => x.Value == name).Key;
 			// A box whose show flag is false stays hidden even when tf is "true".
-			if ( tf == "true" && ( GB_VAR[g].show ) ) {
-				GB_VAR[g].Visible = true;
+			if ( tf == "true" && ( GB_VAR[index].show ) ) {
+				GB_VAR[index].Visible = true;
 			}
 			else {
-				GB_VAR[g].Visible = false;
+				GB_VAR[index].Visible = false;
 			}
 		}
 		//	---------------------------------------------------------------------------------------------------//
